@@ -42,11 +42,11 @@ namespace DorveTro
                 // Set before the request so the version shows even when the fetch fails.
                 lblAboutVersion.Text = "Version: " +_ParentForm.version;
                 // Resumes on the UI thread, so the text box can be set directly.
-                string response = await _ParentForm.hc.GetStringAsync("https://draretra.example/api/v4/app/getabout");
+                string response = await _ParentForm.hc.GetStringAsync("api/v4/app/getabout");
                 rtbAboutInfo.Text = response;
             }
             catch (Exception ex) {
-                _ParentForm.WriteToLog("{0}" + ex.ToString()) ;
+                _ParentForm.WriteToLog(ex.ToString()) ;
             }
         }
 
