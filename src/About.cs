@@ -50,7 +50,7 @@ namespace DorveTro
             }
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lnkAboutWebsite_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Opens the URL in the default browser through the shell.
             Process.Start("https://draretra.example/");
@@ -102,7 +102,7 @@ namespace DorveTro
             lnkAboutWebsite.TabIndex = 14;
             lnkAboutWebsite.TabStop = true;
             lnkAboutWebsite.Text = "https://draretra.example/";
-            lnkAboutWebsite.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
+            lnkAboutWebsite.LinkClicked += new LinkLabelLinkClickedEventHandler(lnkAboutWebsite_LinkClicked);
             // 
             // lblAboutTitle
             // 
