@@ -20,7 +20,7 @@ namespace DorveTro
         private Label lblAboutVersion;
         private Label lblAboutWebsite;
         private RichTextBox rtbAboutInfo;
-        private Button button1;
+        private Button btnAboutClose;
 
         /// <summary>
         /// About Window constructor
@@ -56,7 +56,7 @@ namespace DorveTro
             Process.Start("https://draretra.example/");
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnAboutClose_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -79,7 +79,7 @@ namespace DorveTro
             lblAboutVersion = new Label();
             lblAboutWebsite = new Label();
             rtbAboutInfo = new RichTextBox();
-            button1 = new Button();
+            btnAboutClose = new Button();
             ((ISupportInitialize)imgLogo).BeginInit();
             SuspendLayout();
             // 
@@ -141,22 +141,22 @@ namespace DorveTro
             rtbAboutInfo.TabIndex = 18;
             rtbAboutInfo.Text = "";
             // 
-            // button1
+            // btnAboutClose
             // 
-            button1.Location = new Point(291, 316);
-            button1.Name = "button1";
-            button1.Size = new Size(75, 23);
-            button1.TabIndex = 19;
-            button1.Text = "Close";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += new EventHandler(button1_Click);
+            btnAboutClose.Location = new Point(291, 316);
+            btnAboutClose.Name = "btnAboutClose";
+            btnAboutClose.Size = new Size(75, 23);
+            btnAboutClose.TabIndex = 19;
+            btnAboutClose.Text = "Close";
+            btnAboutClose.UseVisualStyleBackColor = true;
+            btnAboutClose.Click += new EventHandler(btnAboutClose_Click);
             // 
             // About
             // 
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(372, 345);
-            Controls.Add(button1);
+            Controls.Add(btnAboutClose);
             Controls.Add(rtbAboutInfo);
             Controls.Add(lblAboutWebsite);
             Controls.Add(lblAboutVersion);

@@ -32,7 +32,7 @@ namespace DorveTro.Tests
                     if (about == null || !ready(about) && DateTime.Now < until) return;
                     timer.Stop();
                     seen = new[] { about.Controls["lblAboutVersion"].Text, about.Controls["rtbAboutInfo"].Text };
-                    ((Button)about.Controls["button1"]).PerformClick();
+                    ((Button)about.Controls["btnAboutClose"]).PerformClick();
                 };
                 timer.Start();
                 main.Show();
